@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class collapse : MonoBehaviour {
+
+    public List<collapsegrids> instanceCollapseCG;
+	void Start () {
+	}
+	
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class startCommodety : MonoBehaviour
+{
+    public List<GameObject> showCommodetys;
+
+    void Awake()
+    {
+        // An unset key reads as 0, so the first entry is the default.
+        GameObject gameObject= Instantiate(showCommodetys[PlayerPrefs.GetInt("nowCommodety")],transform.position, Quaternion.identity);
+        gameObject.transform.SetParent(transform);
+    }
+}
