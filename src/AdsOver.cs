@@ -33,8 +33,8 @@ public class AdsOver : MonoBehaviour
                 updatetimeS[0] += updatetimeS[1];
                 updatetimeS[0] -= Time.deltaTime;
 
-                // Seconds are not zero-padded: 95.4 s shows "01:35", but 65 s shows "01:5".
-                string theS = "0" + (int)(nowCD / 60f) + ":" + (int)(nowCD % 60f);
+                // Seconds are zero-padded: 95.4 s shows "01:35" and 65 s shows "01:05".
+                string theS = "0" + (int)(nowCD / 60f) + ":" + ((int)(nowCD % 60f)).ToString("00");
 
                 foreach (Text item in ShowTimeTexts)
                 {

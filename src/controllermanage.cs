@@ -337,7 +337,7 @@ public class controllermanage : MonoBehaviour
 
                 赋予通关UI.SetActive(false);
                 mainc.主C.nowcustom++;
-                string tuom = "the" + (mainc.主C.nowcustom + 2).ToString();
+                string tuom = "the" + (mainc.主C.nowcustom + 1).ToString();
                 SceneManager.LoadScene(tuom);
             }
         }

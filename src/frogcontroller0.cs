@@ -1,5 +1,5 @@
 using Example;
-using Obberel;
+using Tianti;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.SocialPlatforms;
 using UnityStandardAssets.ImageEffects;
 
 public class mainc : MonoBehaviour
@@ -524,6 +525,7 @@ public class mainc : MonoBehaviour
 
     public void OnOpenLeaderboard()
     {
+        Social.ShowLeaderboardUI();
     }
 
     [HideInInspector]

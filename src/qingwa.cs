@@ -183,6 +183,7 @@ public class qingwa : MonoBehaviour
             case 舌头状态.静止:
                 break;
             case 舌头状态.吐:
+                {
                 // Tongue runs from the line renderer's origin to 设定舌头长度 along its local right,
                 // recomputed every frame so it follows the frog.
                 Vector3 pos = this.赋予舌头线.transform.TransformPoint(this.赋予舌头线.transform.localPosition);
@@ -233,7 +234,9 @@ public class qingwa : MonoBehaviour
                 }
                 
                 break;
+                }
             case 舌头状态.摆动:
+                {
                 Vector3 pos3 = this.赋予舌头线.transform.TransformPoint(this.赋予舌头线.transform.localPosition);
 
                 Vector3 pos4 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
@@ -243,6 +246,7 @@ public class qingwa : MonoBehaviour
                 this.赋予舌头线.SetPositions(pos5);
 
                 break;
+                }
             case 舌头状态.吐收:
                 if (收舌时间[0] > 收舌时间[1])
                 {

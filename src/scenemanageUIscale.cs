@@ -24,27 +24,27 @@ public class scenemanageUIscale : MonoBehaviour
         {
             // The pass-through button sits a quarter screen height down on a tablet and a fifth on
             // a phone.
-            Vector2 PaThReT = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x / 3) , -Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 4));
+            类型选择关卡.anchoredPosition = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x / 3) , -Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 4));
 
-            Vector2 EnReT = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x / 3),  Mathf.CeilToInt(mainc.主C.屏幕尺寸.y *0.1f));
+            类型选择无尽.anchoredPosition = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x / 3),  Mathf.CeilToInt(mainc.主C.屏幕尺寸.y *0.1f));
 
-            Vector2 IncReT = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x * 0.2f),  0);
+            无尽选择递增.anchoredPosition = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x * 0.2f),  0);
 
             // The random button is half the screen height minus one sixteenth down; e.g. height
             // 1600 gives -(800 - 100) = -700.
-            Vector2 randReT = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x * 0.2f), -Mathf.CeilToInt(mainc.主C.屏幕尺寸.y /2- Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 16)));
+            无尽选择随机.anchoredPosition = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x * 0.2f), -Mathf.CeilToInt(mainc.主C.屏幕尺寸.y /2- Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 16)));
         }
         else if (mainc.主C.当前平台 == mainc.平台.iphone)
         {
             // The phone uses a smaller drop than the tablet so the button sits higher on its
             // taller, narrower screen.
-            Vector2 PaThReT = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x / 3), -Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 5));
+            类型选择关卡.anchoredPosition = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x / 3), -Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 5));
 
-            Vector2 EnReT = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x / 3),  Mathf.CeilToInt(mainc.主C.屏幕尺寸.y * 0.1f));
+            类型选择无尽.anchoredPosition = new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x / 3),  Mathf.CeilToInt(mainc.主C.屏幕尺寸.y * 0.1f));
 
-            Vector2 IncReT = new Vector2((Mathf.CeilToInt(mainc.主C.屏幕尺寸.x * 0.2f)), 0);
+            无尽选择递增.anchoredPosition = new Vector2((Mathf.CeilToInt(mainc.主C.屏幕尺寸.x * 0.2f)), 0);
 
-            Vector2 randReT = new Vector2((Mathf.CeilToInt(mainc.主C.屏幕尺寸.x * 0.2f)), -Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 2 - Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 16)));
+            无尽选择随机.anchoredPosition = new Vector2((Mathf.CeilToInt(mainc.主C.屏幕尺寸.x * 0.2f)), -Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 2 - Mathf.CeilToInt(mainc.主C.屏幕尺寸.y / 16)));
         }
     }
 }

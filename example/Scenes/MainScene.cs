@@ -1,0 +1,7 @@
+namespace Host
+{
+    public static class MainScene
+    {
+        public static void Build() { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Host
+{
+    public static class TestScene
+    {
+        public static void Ceshi() { }
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 商店类型
+/// </summary>
+public enum shopeType
+{
+    network,
+}
