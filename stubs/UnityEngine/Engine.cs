@@ -425,9 +425,9 @@ namespace UnityEngine
             building = true;
             try { build(); }
             finally { building = false; }
-            foreach (GameObject go in objects.ToArray())
-                if (!go.destroyed && EffectiveScene(go) == currentScene)
-                    foreach (Component c in go.components.ToArray()) AwakeOne(c);
+            // The scene's objects are taken before any Awake: one that DontDestroyOnLoad moves keeps its children's Awake.
+            foreach (GameObject go in objects.Where(go => !go.destroyed && EffectiveScene(go) == currentScene).ToArray())
+                foreach (Component c in go.components.ToArray()) AwakeOne(c);
             SceneManager.RaiseLoaded();
         }
     }
