@@ -63,8 +63,9 @@ namespace Host
         {
             Course(120f, out _);
             Ground("ground", -15, 14);
-            Game.Box("pit", new Vector3(22, -6.5f, 0), new Vector3(16, 1, 1), null, "地面").layer = 10;
-            Ground("ground2", 30, 130);
+            Game.Box("pit", new Vector3(22, -4.5f, 0), new Vector3(16, 1, 1), null, "地面").layer = 10;
+            Ground("ground2", 30, 60);
+            Ground("ground3", 76, 130);
         }
 
         // startgame with the scenery and finish it loads, and the level's distance label.
