@@ -72,6 +72,7 @@ namespace UnityEngine
             time = fixedAccumulator = 0;
             frameCount = 0;
             Time.timeScale = 1;
+            Application.quitRequested = false;
             Input.Clear();
         }
 
@@ -217,7 +218,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    bool serialized = (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField));
+                    bool serialized = (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute))) || f.IsDefined(typeof(SerializeField));
                     if (!serialized || f.IsInitOnly) continue;
                     if (TryCopy(f.GetValue(from), f.FieldType, map, out object value)) f.SetValue(to, value);
                 }
