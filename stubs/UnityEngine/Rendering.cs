@@ -47,6 +47,11 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
+        internal override void CopyFrom(Component original, Func<object, object> map)
+        {
+            base.CopyFrom(original, map);
+            (sprite, color) = (((SpriteRenderer)original).sprite, ((SpriteRenderer)original).color);
+        }
     }
 
     public class LineRenderer : Renderer
@@ -62,6 +67,11 @@ namespace UnityEngine
             for (int i = 0; i < Math.Min(points.Length, positions.Length); i++) points[i] = positions[i];
         }
         public Vector3 GetPosition(int index) => points[index];
+        internal override void CopyFrom(Component original, Func<object, object> map)
+        {
+            base.CopyFrom(original, map);
+            points = (Vector3[])((LineRenderer)original).points.Clone();
+        }
     }
 
     public class TrailRenderer : Renderer { }
