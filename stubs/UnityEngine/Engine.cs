@@ -47,7 +47,6 @@ namespace UnityEngine
 
         // ---------- host side ----------
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
-        public static bool HasScene(string name) => scenes.ContainsKey(name);
 
         // Objects made inside build are prefab assets: in no scene, given no messages, kept across loads.
         public static GameObject Prefab(Func<GameObject> build)
@@ -80,7 +79,6 @@ namespace UnityEngine
         {
             frameCount++;
             if (pendingScene != null) LoadPending();
-            Time.unscaled = dt;
             float scaled = dt * Time.timeScale;
             RunStarts();
             fixedAccumulator += scaled;
@@ -136,7 +134,7 @@ namespace UnityEngine
 
         internal static void AwakeTree(GameObject go)
         {
-            foreach (MonoBehaviour mb in go.GetComponentsInChildren<MonoBehaviour>()) AwakeOne(mb);
+            foreach (MonoBehaviour mb in go.transform.GetComponentsInChildren<MonoBehaviour>()) AwakeOne(mb);
         }
 
         internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
@@ -353,9 +351,6 @@ namespace UnityEngine
 
         internal static void AddInvoke(MonoBehaviour mb, string method, float delay)
             => invokes.Add(new Invocation { target = mb, method = method, due = time + delay });
-        internal static void CancelInvokes(MonoBehaviour mb, string method)
-            => invokes.RemoveAll(i => i.target == mb && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour mb, string method) => invokes.Any(i => i.target == mb && i.method == method);
 
         static void RunInvokes()
         {

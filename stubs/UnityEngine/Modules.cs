@@ -20,14 +20,11 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static float unscaled;
         public static float deltaTime { get; internal set; }
         public static float smoothDeltaTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static float time => Engine.time;
-        public static float unscaledDeltaTime => unscaled;
-        public static int frameCount => Engine.frameCount;
     }
 
     public static class Screen
@@ -83,7 +80,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => Values[key] = value;
         public static void SetFloat(string key, float value) => Values[key] = value;
         public static void SetString(string key, string value) => Values[key] = value;
-        public static void DeleteKey(string key) => Values.Remove(key);
         public static void DeleteAll() => Values.Clear();
 
         public static void Save()
@@ -143,7 +139,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
@@ -161,7 +156,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => held[button];
         public static bool GetMouseButtonDown(int button) => down[button];
         public static bool GetMouseButtonUp(int button) => up[button];
-        public static float GetAxis(string axisName) => axisName == "Mouse X" ? mouseDelta.x * 0.1f : axisName == "Mouse Y" ? mouseDelta.y * 0.1f : 0f;
+        public static float GetAxis(string axisName) => axisName == "Mouse X" ? mouseDelta.x * 0.1f : 0f;
 
         // Host: one finger for the next frame. Mouse button 0 follows it, as Unity does on a phone.
         public static void SetTouch(TouchPhase phase, Vector2 position)
@@ -289,12 +284,6 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public int playCount { get; private set; }
-        public void Play()
-        {
-            isPlaying = true;
-            playCount++;
-        }
-        public void Stop() => isPlaying = false;
+        public void Play() => isPlaying = true;
     }
 }

@@ -32,7 +32,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent, false, null, null);
         public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
             => (T)Engine.Clone(original, parent, instantiateInWorldSpace, null, null);
-        public static Object Instantiate(Object original) => Engine.Clone(original, null, false, null, null);
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t)
@@ -48,7 +47,6 @@ namespace UnityEngine
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (go) go.transform.root.gameObject.scene = Engine.DontDestroyScene;
         }
-        public static T FindObjectOfType<T>() where T : Object => Engine.Live<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
@@ -59,7 +57,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -115,9 +112,6 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
         public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
-        public bool CompareTag(string t) => tag == t;
-        public void SendMessage(string methodName, object value = null) => Engine.Send(this, methodName, value, false);
     }
 
     public class Component : Object
@@ -127,7 +121,6 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
@@ -142,8 +135,7 @@ namespace UnityEngine
                 if (!c.destroyed && c is T match) found.Add(match);
             foreach (Transform child in t.children) Collect(child, includeInactive, found);
         }
-        public bool CompareTag(string t) => gameObject.tag == t;
-        public void SendMessage(string methodName, object value = null) => Engine.Send(gameObject, methodName, value, false);
+        public void SendMessage(string methodName) => Engine.Send(gameObject, methodName, null, true);
 
         // The state that Instantiate copies for the engine's own components.
         internal virtual void CopyFrom(Component original, Func<object, object> map) { }
@@ -157,7 +149,6 @@ namespace UnityEngine
             get => enabledValue;
             set => enabledValue = value;
         }
-        public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
         internal override void CopyFrom(Component original, Func<object, object> map) => enabledValue = ((Behaviour)original).enabledValue;
     }
 
@@ -167,9 +158,6 @@ namespace UnityEngine
         internal readonly List<Engine.Routine> routines = new List<Engine.Routine>();
 
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time);
-        public void CancelInvoke() => Engine.CancelInvokes(this, null);
-        public void CancelInvoke(string methodName) => Engine.CancelInvokes(this, methodName);
-        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -179,7 +167,6 @@ namespace UnityEngine
             return r.handle;
         }
         public void StopCoroutine(IEnumerator routine) => routines.RemoveAll(r => r.body == routine);
-        public void StopCoroutine(Coroutine routine) => routines.RemoveAll(r => r.handle == routine);
         public void StopAllCoroutines() => routines.Clear();
 
         public static void print(object message) => Debug.Log(message);

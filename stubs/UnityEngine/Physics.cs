@@ -82,14 +82,13 @@ namespace UnityEngine
 
         // Sweeps the box along motion, stopping a skin short of the first solid box met and sliding along it; then sends
         // OnControllerColliderHit for each box touched and updates this controller's trigger pairs.
-        public CollisionFlags Move(Vector3 motion)
+        public void Move(Vector3 motion)
         {
-            if (!Live) return CollisionFlags.None;
+            if (!Live) return;
             Box me = Shape();
             Vector3 start = me.c;
             var solids = Physics.Solids(this, me, motion);
             var touched = new List<(BoxCollider box, Vector3 normal)>();
-            var flags = CollisionFlags.None;
             // Pushed out of any box that overlaps at the start (a box that moved onto it, or a controller grown inside one).
             for (int pass = 0; pass < 3; pass++)
             {
@@ -126,8 +125,6 @@ namespace UnityEngine
                 }
             }
             transform.position += me.c - start;
-            foreach (var (_, n) in touched)
-                flags |= n.y > 0.5f ? CollisionFlags.Below : n.y < -0.5f ? CollisionFlags.Above : CollisionFlags.Sides;
             // One hit per box touched, in the order met, with its last normal.
             foreach (var g in touched.GroupBy(x => x.box.id).ToList())
             {
@@ -137,7 +134,6 @@ namespace UnityEngine
                 Engine.Send(gameObject, "OnControllerColliderHit", hit);
             }
             Physics.UpdateTriggers(this);
-            return flags;
         }
 
         internal override void CopyFrom(Component original, Func<object, object> map)
@@ -149,9 +145,6 @@ namespace UnityEngine
             center = o.center;
         }
     }
-
-    [Flags]
-    public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
     public class ControllerColliderHit
     {

@@ -19,7 +19,7 @@ namespace UnityEngine
     public class Renderer : Behaviour
     {
         public Material material;
-        public bool isVisible { get; private set; }
+        bool visible;
 
         internal override void CopyFrom(Component original, Func<object, object> map)
         {
@@ -34,8 +34,8 @@ namespace UnityEngine
             foreach (Renderer r in Engine.Live<Renderer>().ToArray())
             {
                 bool seen = r.enabled && cameras.Any(c => c.Sees(r.transform));
-                if (seen == r.isVisible) continue;
-                r.isVisible = seen;
+                if (seen == r.visible) continue;
+                r.visible = seen;
                 Engine.Send(r.gameObject, seen ? "OnBecameVisible" : "OnBecameInvisible");
             }
         }
@@ -79,8 +79,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
+        const float nearClipPlane = 0.3f, farClipPlane = 1000f;
 
         // Perspective view: a point is seen when it lies between the clip planes and inside the vertical field of
         // view and the screen's aspect. A box is seen when its centre or a corner is.

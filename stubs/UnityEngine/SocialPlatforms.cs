@@ -61,7 +61,6 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser : IUserProfile
     {
         void Authenticate(Action<bool> callback);
-        bool authenticated { get; }
     }
 
     public interface IScore
@@ -83,8 +82,7 @@ namespace UnityEngine.SocialPlatforms.Impl
     public class LocalUser : UserProfile, ILocalUser
     {
         public LocalUser() : base("Player", "local") { }
-        public bool authenticated { get; private set; }
-        public void Authenticate(Action<bool> callback) { authenticated = true; callback?.Invoke(true); }
+        public void Authenticate(Action<bool> callback) => callback?.Invoke(true);
     }
 
     public class Score : IScore

@@ -1,14 +1,13 @@
 // Stand-in for the Unity engine: Transform and RectTransform (hierarchy, local and world pose, Translate, Rotate,
 // TransformPoint), written from what the game's scripts call.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum Space { World = 0, Self = 1 }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentValue;
         internal readonly List<Transform> children = new List<Transform>();
@@ -22,9 +21,7 @@ namespace UnityEngine
             set => SetParent(value, true);
         }
         public Transform root => parentValue == null ? this : parentValue.root;
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         public Vector3 position
         {
@@ -63,14 +60,8 @@ namespace UnityEngine
         public void Translate(Vector3 translation, Transform relativeTo)
             => position += relativeTo == null ? translation : relativeTo.TransformDirection(translation);
 
-        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = localRotation * q;
-            else rotation = q * rotation;
-        }
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
+        public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
+        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
@@ -96,7 +87,6 @@ namespace UnityEngine
             parentValue.children.Remove(this);
             parentValue.children.Add(this);
         }
-        public int GetSiblingIndex() => parentValue == null ? 0 : parentValue.children.IndexOf(this);
 
         // Hands this transform's place in the hierarchy to a replacement (a RectTransform added to the object).
         internal void MoveInto(Transform other)

@@ -41,13 +41,12 @@ namespace UnityEngine.UI
     {
         float current;
         public readonly UnityEvent<float> onValueChanged = new UnityEvent<float>();
-        public float minValue, maxValue = 1f;
         public float value
         {
             get => current;
             set
             {
-                float v = Mathf.Clamp(value, minValue, maxValue);
+                float v = Mathf.Clamp01(value);
                 if (v == current) return;
                 current = v;
                 onValueChanged.Invoke(v);
