@@ -69,7 +69,6 @@ namespace Host
             GameObject canvas = Game.Ui("Canvas", null);
             manageUI ui = canvas.AddComponent<manageUI>();
             ui.ForgCamera = cam;
-            Localized("Title", canvas.transform, "title");
             Game.Label("FPS", canvas.transform).gameObject.AddComponent<HUDFPS>();
             MenuButton("Play", canvas.transform, "play", ui.On选择场景);
             MenuButton("Shop", canvas.transform, "shop", ui.OnShopping);

@@ -44,7 +44,7 @@ namespace Game.Tests
             Menu(("nowCommodety", 1));
             Assert.Equal("show_frog_red(Clone)", One<startCommodety>().transform.GetChild(0).name);
             string shown = Do("wait 8", "show");
-            Assert.Contains("text Title: Frog Run\ntext FPS: 60.00 FPS", shown);
+            Assert.Contains("text FPS: 60.00 FPS\ntext PlayLabel: Play", shown);
             Assert.Equal(One<HUDFPS>().highFPS, One<HUDFPS>().GetComponent<Text>().color);
             Assert.Equal(105, One<FrogShow>().grounds[2].position.x);
             Assert.Equal("主界面声音", mainc.主C.GetComponent<AudioSource>().clip.name);

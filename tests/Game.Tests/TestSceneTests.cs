@@ -74,10 +74,10 @@ namespace Game.Tests
             try
             {
                 Config.locale = "en";
-                Assert.Equal("Frog Run", Config.GetLocalize("title"));
+                Assert.Equal("Play", Config.GetLocalize("play"));
                 Assert.Equal("no_such_label", Config.GetLocalize("no_such_label"));
                 Config.locale = "fr";
-                Assert.Equal("title", Config.GetLocalize("title"));
+                Assert.Equal("play", Config.GetLocalize("play"));
             }
             finally { Config.locale = locale; }
         }
