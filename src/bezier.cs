@@ -103,7 +103,7 @@ public class bezier
                     if (myScores < allScores[i])
                     {
                         //因为top值是反过来的，所以减一下
-                        howOmit = allScores.Length - i;
+                        howOmit = allScores.Length - i + 1;
                         return howOmit;
                     }
                 }
@@ -133,7 +133,7 @@ public class bezier
                         // remain.
                         if ((index - startIndex) <= 10)
                         {
-                            for (int i = startIndex; i < index; i++)
+                            for (int i = startIndex; i <= index; i++)
                             {
                                 if (myScores <= allScores[i])
                                 {

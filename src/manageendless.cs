@@ -98,7 +98,7 @@ public class manageendless : MonoBehaviour
     {
         if (mainc.主C != null && mainc.主C.实例化青蛙 != null)
         {
-            赋予FollowParticles.transform.position = mainc.主C.transform.position;
+            赋予FollowParticles.transform.position = mainc.主C.实例化青蛙.transform.position;
         }
     }
 
@@ -206,7 +206,6 @@ public class manageendless : MonoBehaviour
         // starting floor, so 当前空闲集合 index must match each piece's MyType.
         if (当前场景物体.Count > 0)
         {
-            OnPromoteDifficulty();
             On创建();
 
 

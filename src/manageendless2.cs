@@ -117,7 +117,7 @@ public class manageendless2 : MonoBehaviour
         // The particles follow only while a player character exists.
         if (mainc.主C != null && mainc.主C.实例化青蛙 != null)
         {
-            赋予FollowParticles.transform.position = mainc.主C.transform.position;
+            赋予FollowParticles.transform.position = mainc.主C.实例化青蛙.transform.position;
         }
     }
 

@@ -36,6 +36,7 @@ namespace Game.Tests
             TestHost.Do("wait 4.4");
             Assert.DoesNotContain("panel Countdown", TestHost.Do("show"));
             Assert.Equal(frogcontroller0.身体状态.行走, Frog.当前身体状态);
+            Assert.Equal(Frog.transform.position.x, Engine.Live<manageendless>().Single().赋予FollowParticles.position.x, 0);
             Vector3 saved = Frog.allendlessPos.Last();
             string shown = DieAt(1234);
             Assert.Contains("panel FailPanel", shown);

@@ -59,11 +59,13 @@ namespace Game.Tests
             long[] bigger = Enumerable.Range(1, 40).Select(i => i * 10L).ToArray();
             Assert.Equal(5, bezier.GetIndex(10, small));
             Assert.Equal(1, bezier.GetIndex(50, small));
-            Assert.Equal(2, bezier.GetIndex(25, small));
+            Assert.Equal(3, bezier.GetIndex(25, small));
+            Assert.Equal(2, bezier.GetIndex(35, small));
             Assert.Equal(0, bezier.GetIndex(40, small));
             Assert.Equal(11, bezier.GetIndex(100, big));
             Assert.Equal(16, bezier.GetIndex(55, big));
             Assert.Equal(6, bezier.GetIndex(155, big));
+            Assert.Equal(2, bezier.GetIndex(195, big));
             Assert.Equal(40, bezier.GetIndex(15, bigger));
         }
 
