@@ -90,7 +90,7 @@ public class ParticleLoopManage : MonoBehaviour
             Transform temp=LoopParticles[0];
             LoopParticles.RemoveAt(0);
             WaitParticles.Add(temp);
-            NowTime-=LoopTime;
+            NowTime+=Time.deltaTime-LoopTime;
             OnSetNextParticle();
         }
     }

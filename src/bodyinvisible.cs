@@ -17,7 +17,7 @@ public class bodyinvisible : MonoBehaviour
     /// </summary>
     void OnBecameInvisible()
     {
-        if (赋予frogcontroller0.gameObject)
+        if (赋予frogcontroller0)
         {
             赋予frogcontroller0.On死亡();
         }

@@ -37,7 +37,7 @@ public class endPoit : MonoBehaviour
                 {
                     thetime = 1;
                 }
-                playerFog.eulerAngles = Vector3.Lerp(playerFog.eulerAngles, Vector3.zero, thetime);
+                playerFog.rotation = Quaternion.Slerp(playerFog.rotation, Quaternion.identity, thetime);
             }
             //让平滑运动
             playerFog.position = Vector3.Lerp(playerFog.position, transform.position, 0.06f);

@@ -696,9 +696,9 @@ public class frogcontroller0 : MonoBehaviour
                             }
                             var disbili = Vector3.Distance(舌头线坐标[舌头线坐标.Count - 1], 赋予舌头线.transform.position) / 设定舌头长度;
                             disbili = Mathf.Lerp(0.5f, 1f, disbili);
-                            nextmove.y = 设定初始跳跃高度 * 摆动断开跳跃力度 * disbili;
+                            nextmove.y = 设定初始跳跃高度 * 摆动断开跳跃力度 * disbili * forceup;
                             跳跃次数 = 2;
-                            nextmove.x = 设定初始跳跃力度 * 摆动断开动能力度 * disbili;
+                            nextmove.x = 设定初始跳跃力度 * 摆动断开动能力度 * disbili * forceup;
                             摆动收时间[0] = 0f;
                             摆动收时间[1] = 0.8f;
                             赋予舌头线.positionCount = 2;
@@ -786,6 +786,12 @@ public class frogcontroller0 : MonoBehaviour
         摆动收时间[1] = 0.8f;
 
         当前身体状态 = 身体状态.摆动断;
+        OnFixedRun = true;
+        if (nowhitqqb)
+        {
+            nowhitqqb.OnLeave();
+            nowhitqqb = null;
+        }
     }
 
     public void On巨大化()

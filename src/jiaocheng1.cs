@@ -49,9 +49,7 @@ public class jiaocheng1 : MonoBehaviour
     {
         if (UiCloseTime[0] > 0)
         {
-            // This counts down with fixedDeltaTime even though it runs in Update, so real time
-            // only matches when the frame rate equals the fixed rate.
-            UiCloseTime[0] -= Time.fixedDeltaTime;
+            UiCloseTime[0] -= Time.deltaTime;
         }
         else if (UIisopen)
         {

@@ -139,6 +139,7 @@ public class qiaoqiaoban : MonoBehaviour
                 // The tongue's hit and start points are rotated about the board's centre, so they
                 // stay attached to the board while it turns.
                 旋转欧拉角=this.transform.eulerAngles-初始欧拉角;
+                if (旋转欧拉角.z<0) 旋转欧拉角.z+=360;
                 弧度=旋转欧拉角.z*Mathf.Deg2Rad;
                 Vector3 temphit=bezier.GetAnticlockwiseRotation(弧度,thehitpoit,this.transform.position);
                 Vector3 tempstart=bezier.GetAnticlockwiseRotation(弧度,thestartpos,this.transform.position);
@@ -177,6 +178,7 @@ public class qiaoqiaoban : MonoBehaviour
             if (thefrogctl)
             {
                 旋转欧拉角=this.transform.eulerAngles-初始欧拉角;
+                if (旋转欧拉角.z<0) 旋转欧拉角.z+=360;
                 弧度=旋转欧拉角.z*Mathf.Deg2Rad;
                 Vector3 temphit=bezier.GetAnticlockwiseRotation(弧度,thehitpoit,this.transform.position);
                 Vector3 tempstart=bezier.GetAnticlockwiseRotation(弧度,thestartpos,this.transform.position);

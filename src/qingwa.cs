@@ -156,7 +156,7 @@ public class qingwa : MonoBehaviour
 
                     Vector3 t = new Vector3(x, y, transform.position.z);
                     // Moves 10% of the way toward the rotated point each frame to smooth the path.
-                    transform.position = Vector3.Slerp(transform.position, t, 0.1f);
+                    transform.position = Vector3.Lerp(transform.position, t, 0.1f);
                 }
                 else
                 {
@@ -170,7 +170,7 @@ public class qingwa : MonoBehaviour
                          (startpos.y - hitpoit.y) * Mathf.Cos(摆动角度[1]) + hitpoit.y);
 
                     Vector3 t = new Vector3(x, y, transform.position.z);
-                    transform.position = Vector3.Slerp(transform.position, t, 0.1f);
+                    transform.position = Vector3.Lerp(transform.position, t, 0.1f);
                 }
                 break;
             case 身体状态.摆动收:
@@ -186,7 +186,7 @@ public class qingwa : MonoBehaviour
                 {
                 // Tongue runs from the line renderer's origin to 设定舌头长度 along its local right,
                 // recomputed every frame so it follows the frog.
-                Vector3 pos = this.赋予舌头线.transform.TransformPoint(this.赋予舌头线.transform.localPosition);
+                Vector3 pos = this.赋予舌头线.transform.position;
 
                 Vector3 pos1 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
 
@@ -237,7 +237,7 @@ public class qingwa : MonoBehaviour
                 }
             case 舌头状态.摆动:
                 {
-                Vector3 pos3 = this.赋予舌头线.transform.TransformPoint(this.赋予舌头线.transform.localPosition);
+                Vector3 pos3 = this.赋予舌头线.transform.position;
 
                 Vector3 pos4 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
 
@@ -252,7 +252,7 @@ public class qingwa : MonoBehaviour
                 {
                     收舌时间[1] += Time.deltaTime;
 
-                    Vector3 pos2 = this.赋予舌头线.transform.TransformPoint(this.赋予舌头线.transform.localPosition);
+                    Vector3 pos2 = this.赋予舌头线.transform.position;
 
                     Vector3 pos1 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
 
@@ -279,7 +279,7 @@ public class qingwa : MonoBehaviour
                 {
                     收舌时间[1] += Time.deltaTime;
                     Debug.Log("进入摆动收");
-                    Vector3 pos2 = this.赋予舌头线.transform.TransformPoint(this.赋予舌头线.transform.localPosition);
+                    Vector3 pos2 = this.赋予舌头线.transform.position;
 
                     Vector3 pos1 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
 

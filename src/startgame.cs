@@ -131,7 +131,7 @@ public class startgame : MonoBehaviour {
         mainc.主C.获取青蛙控制.OnEatFly();
         mainc.主C.OnAudioSourcePlayOneShot("吃到东西");
         alreadyeatthefly++;
-        checkindex--;
+        checkindex = Mathf.Max(checkindex - 1, 0);
         // A wanteatthefly of zero means no giant goal; setting it to zero once reached makes the
         // frog turn giant only once.
         if (wanteatthefly != 0)

@@ -75,26 +75,6 @@ namespace UnityEngine
         public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) =>
             new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 
-        // Spherical interpolation of the direction, linear interpolation of the length.
-        public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float la = a.magnitude, lb = b.magnitude;
-            if (la < 1e-5f || lb < 1e-5f) return LerpUnclamped(a, b, t);
-            Vector3 da = a / la, db = b / lb;
-            float dot = Mathf.Clamp(Dot(da, db), -1f, 1f);
-            Vector3 perp = db - da * dot;
-            if (perp.sqrMagnitude < 1e-12f)
-            {
-                if (dot > 0f) return da * Mathf.Lerp(la, lb, t);
-                perp = Cross(da, Math.Abs(da.x) < 0.9f ? right : up);
-            }
-            perp = perp.normalized;
-            double theta = Math.Acos(dot) * t;
-            Vector3 dir = da * (float)Math.Cos(theta) + perp * (float)Math.Sin(theta);
-            return dir * Mathf.Lerp(la, lb, t);
-        }
-
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);

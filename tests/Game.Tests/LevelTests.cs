@@ -63,6 +63,11 @@ namespace Game.Tests
             Assert.Contains("frog will eat me!", TestHost.Do("wait 3.65", "touch Tongue", "wait 0.1"));
             Assert.Equal(1, Engine.Live<startgame>().Single().alreadyeatthefly);
             Assert.True(frog.GetComponent<fragtexiao>().texiaos[4].activeSelf);
+            startgame game = Engine.Live<startgame>().Single();
+            game.checkDistTime[0] = game.checkDistTime[1];
+            TestHost.Do("wait 0.01");
+            game.OnEatTheFly(game.theflys[0]);
+            Assert.DoesNotContain("Exception", TestHost.Do("wait 0.1"));
 
             TestHost.Boot("Main");
             frog = Load("the1");
@@ -70,6 +75,29 @@ namespace Game.Tests
             qiaoqiaoban seesaw = Engine.Live<qiaoqiaoban>().Single();
             Assert.True(frog.当前身体状态 == Body.摆动 && frog.舌头碰撞左侧 && seesaw.left);
             Assert.NotEqual(0, seesaw.transform.eulerAngles.z);
+            TestHost.Do("touch Tongue", "wait 0.1");
+            Assert.True(frog.当前身体状态 == Body.摆动断 && !seesaw.enter);
+        }
+
+        [Fact]
+        public void TheSeesawTurnsAndStopsOnEveryHitWhateverAngleItStartsFrom()
+        {
+            TestHost.Boot("Main");
+            frogcontroller0 frog = Load("the1");
+            qiaoqiaoban seesaw = Engine.Live<qiaoqiaoban>().Single();
+            float Hit(float side)
+            {
+                float before = seesaw.transform.eulerAngles.z;
+                frog.hitpoit = seesaw.transform.position + new Vector3(side, 0, 0);
+                seesaw.OnTongueHit(frog);
+                seesaw.OnLeave();
+                TestHost.Do("wait 2");
+                Assert.False(seesaw.enabled);
+                return (seesaw.transform.eulerAngles.z - before + 360) % 360;
+            }
+            // Left hits turn it anticlockwise by over a quarter, past 360 by the third; a right hit turns it back.
+            for (int i = 0; i < 3; i++) Assert.InRange(Hit(-2), 90, 180);
+            Assert.InRange(Hit(2), 180, 270);
         }
 
         [Fact]

@@ -42,8 +42,10 @@ namespace Game.Tests
             Assert.Equal(2, frog.跳跃次数);
             Assert.Equal(qingwa.身体状态.跳落, frog.当前身体状态);
 
+            frog.赋予舌头线.transform.localPosition = new Vector3(0.3f, 0.2f, 0);
             TestHost.Do("click 900 500 1");
             Assert.Equal(qingwa.舌头状态.摆动, frog.当前舌头状态);
+            Assert.Equal(frog.赋予舌头线.transform.position, frog.赋予舌头线.GetPosition(0));
             Assert.Equal("baidong", frog.赋予身体动画状态机.currentState);
             TestHost.Do("wait 3");
             Assert.Equal(qingwa.舌头状态.静止, frog.当前舌头状态);
