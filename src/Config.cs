@@ -38,7 +38,7 @@ public class Config
 
 		// Table layout: the first line holds column titles, the first column holds keys, and the
 		// other columns are locale codes such as "en" and "cn".
-		string[] shareTextInfoLines = shareTextAsset.text.Split ('\n');
+		string[] shareTextInfoLines = shareTextAsset.text.Replace ("\r", "").Split ('\n');
 		if (shareTextInfoLines == null || shareTextInfoLines.Length < 1) {
 			Debug.LogError ("localize info not exist!");
 			return;

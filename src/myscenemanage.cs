@@ -87,7 +87,7 @@ public class myscenemanage : MonoBehaviour
                                 // This gives the card index nearest the strip's offset. Example:
                                 // with a card step of 700 and x = -1450, the result is 1450/700 =
                                 // 2, clamped to the valid range.
-                                nowcustoms=Mathf.Clamp(((int)Mathf.Abs(anchoredPosition.x)/(int)锚定坐标.x),0,thecustomss.Count-1);
+                                nowcustoms=Mathf.Clamp(((int)-anchoredPosition.x/(int)锚定坐标.x),0,thecustomss.Count-1);
                                 int t=(int)anchoredPosition.x%(int)锚定坐标.x;
                                 // 变化 is 1 when a card is centred and 0 half a step away. It goes
                                 // negative past halfway, and then the next card is grown instead.
@@ -202,7 +202,7 @@ public class myscenemanage : MonoBehaviour
                 customschoiceRTF.anchoredPosition+=new Vector2(x,0);
                 Vector2 anchoredPosition=customschoiceRTF.anchoredPosition;
 
-                nowcustoms=Mathf.Clamp(((int)Mathf.Abs(anchoredPosition.x)/(int)锚定坐标.x),0,thecustomss.Count-1);
+                nowcustoms=Mathf.Clamp(((int)-anchoredPosition.x/(int)锚定坐标.x),0,thecustomss.Count-1);
                 int t=(int)anchoredPosition.x%(int)锚定坐标.x;
                 变化=1-Mathf.Abs(t)/(锚定坐标.x*0.5f);
                 int y=nowcustoms;
@@ -397,6 +397,8 @@ public class myscenemanage : MonoBehaviour
     {
         thecustomss[UnlockCustoms].openCustoms=true;
         thecustomss[UnlockCustoms].myImage.sprite=thecustomss[UnlockCustoms].openCustomsSprite;
+        thecustomss[UnlockCustoms].goldImage.enabled=false;
+        thecustomss[UnlockCustoms].goldText.text=null;
     }
     /// <summary>
     /// 进入场景

@@ -101,6 +101,7 @@ public class myshoppingmanage : MonoBehaviour
                 }
                 if (nowCommodety != nowCommodetyChange)
                 {
+                    lastCommodety = nowCommodetyChange;
                     nowCommodetyChange = nowCommodety;
                     OnUpdateUI();
                 }
@@ -158,6 +159,7 @@ public class myshoppingmanage : MonoBehaviour
                             修正到点 = new Vector3(-nowCommodety * commodityPos.x, commodityPos.y, commodityPos.z);
                         }
                     }
+                    记录尺寸 = ShoppingObjects[nowCommodety].transform.localScale;
                     if (nowCommodety != nowCommodetyChange)
                     {
                         nowCommodetyChange = nowCommodety;
@@ -242,6 +244,7 @@ public class myshoppingmanage : MonoBehaviour
                             }
                             if (nowCommodety != nowCommodetyChange)
                             {
+                                lastCommodety = nowCommodetyChange;
                                 nowCommodetyChange = nowCommodety;
                                 OnUpdateUI();
                             }
@@ -292,6 +295,7 @@ public class myshoppingmanage : MonoBehaviour
                                     }
                                 }
 
+                                记录尺寸 = ShoppingObjects[nowCommodety].transform.localScale;
                             }
                             if (nowCommodety != nowCommodetyChange)
                             {
@@ -365,6 +369,7 @@ public class myshoppingmanage : MonoBehaviour
         }
         // The saved choice is used as a list index, so it must stay below ShoppingObjects.Count.
         nowCommodety = PlayerPrefs.GetInt("nowCommodety", 0);
+        nowCommodetyChange = nowCommodety;
         ShoppingObjects[nowCommodety].transform.localScale = 变化尺寸;
         // Places the row so the saved choice starts centred.
         commodetyParent.transform.localPosition = -commodityPos * nowCommodety;

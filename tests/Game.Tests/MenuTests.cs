@@ -164,6 +164,10 @@ namespace Game.Tests
             Do("press Choose", "wait 0.1");
             Assert.Equal(("start", 1, 1), (Scene, PlayerPrefs.GetInt("nowCommodety"), MyCommodity.MyInstance.NowCommodityIndex));
             Assert.Equal("show_frog_red(Clone)", One<startCommodety>().transform.GetChild(0).name);
+
+            Assert.Contains("text SkinName: " + MyCommodity.MyInstance.MyCommoditysName[0], Do("press Shop", "tap 300 600", "wait 0.3", "show"));
+            Do("swipe 1900 600 100 600", "wait 0.3");
+            Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), One<myshoppingmanage>().ShoppingObjects[0].transform.localScale);
         }
 
         [Fact]
