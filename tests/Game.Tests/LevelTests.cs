@@ -1,5 +1,6 @@
 // Jobs 9-12 (play, finish and fail a level, the win panel) through "Main" and the levels "the1" and "the2", and the
-// rules they rest on: the tongue's targets, repeat wins, ads removed, leaving the camera's view, a locked next level.
+// rules they rest on: the tongue's targets, the seesaw's turns, repeat wins, ads removed, leaving the camera's view,
+// a locked next level.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
