@@ -435,8 +435,7 @@ public class manageendless : MonoBehaviour
                 {
                     for (int a = 1; a <= averageCount; a++)
                     {
-                        int setb = i;
-                        生成关卡.Add(setb);
+                        生成关卡.Add(i);
                     }
                 }
                 if (surplusCount > 0)
@@ -445,8 +444,7 @@ public class manageendless : MonoBehaviour
                     {
                         // The integer Range excludes its top, so extra chunks never use the
                         // current difficulty here.
-                        int setb1 = UnityEngine.Random.Range(1, 当前难度);
-                        生成关卡.Add(setb1);
+                        生成关卡.Add(UnityEngine.Random.Range(1, 当前难度));
                     }
                 }
             }
@@ -457,8 +455,7 @@ public class manageendless : MonoBehaviour
                 生成关卡.Add(当前难度);
                 for (int i = 1; i < 提升难度倒计; i++)
                 {
-                    int setb = UnityEngine.Random.Range(1, 当前难度 + 1);
-                    生成关卡.Add(setb);
+                    生成关卡.Add(UnityEngine.Random.Range(1, 当前难度 + 1));
                 }
             }
             //打乱生成关卡的位置
@@ -985,8 +982,7 @@ public class manageendless : MonoBehaviour
         int goldshow = PlayerPrefs.GetInt("MyCoins", 0);
         goldshow += distance;
         PlayerPrefs.SetInt("MyCoins", goldshow);
-        int[] reArray = { distance, getGoldType, Goldplus };
-        return reArray;
+        return new int[] { distance, getGoldType, Goldplus };
     }
     #region 游戏中心登录
 

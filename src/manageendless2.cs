@@ -94,8 +94,7 @@ public class manageendless2 : MonoBehaviour
         生成关卡.Add(当前难度);
         for (int i = 1; i < 提升难度倒计; i++)
         {
-            int j = Random.Range(1, 当前难度 + 1);
-            生成关卡.Add(j);
+            生成关卡.Add(Random.Range(1, 当前难度 + 1));
         }
         //乱序
         for (int i = 0; i < 生成关卡.Count; i++)
@@ -146,7 +145,7 @@ public class manageendless2 : MonoBehaviour
                         // shows the name from usernames.
                         if (Application.platform == RuntimePlatform.OSXEditor)//在编辑器中运行
                         {
-                            Vector3 a = new Vector3((float)endless02IScoresvalue[scoresIndex], blueCube.transform.position.y, blueCube.position.z);
+                            Vector3 a = new Vector3(endless02IScoresvalue[scoresIndex], blueCube.transform.position.y, blueCube.position.z);
                             RaycastHit hit;
 
                             // Casts down from 20 units above over 30 units so the marker sits 0.3
@@ -167,7 +166,7 @@ public class manageendless2 : MonoBehaviour
                         }
                         else//在移动端运行
                         {
-                            Vector3 a = new Vector3((float)endless02IScoresvalue[scoresIndex], blueCube.transform.position.y, blueCube.position.z);
+                            Vector3 a = new Vector3(endless02IScoresvalue[scoresIndex], blueCube.transform.position.y, blueCube.position.z);
                             RaycastHit hit;
 
                             if (Physics.Raycast(a + new Vector3(0, 20.0f, 0), Vector3.down, out hit, 30.0f))
@@ -225,8 +224,7 @@ public class manageendless2 : MonoBehaviour
             生成关卡.Add(当前难度);
             for (int i = 1; i < 提升难度倒计; i++)
             {
-                int j = Random.Range(1, 当前难度 + 1);
-                生成关卡.Add(j);
+                生成关卡.Add(Random.Range(1, 当前难度 + 1));
             }
             //重新乱序
             for (int i = 0; i < 生成关卡.Count; i++)
@@ -1086,8 +1084,6 @@ public class manageendless2 : MonoBehaviour
         asd += gold;
         PlayerPrefs.SetInt("MyCoins", asd);
 
-        int[] a = { gold, UItype, playershowscoers };
-
-        return a;
+        return new int[] { gold, UItype, playershowscoers };
     }
 }

@@ -194,7 +194,7 @@ public class myscenemanage : MonoBehaviour
             // pixel delta.
             if (Input.GetMouseButtonDown(0))
             {
-                触摸始位=(Vector2)Input.mousePosition;
+                触摸始位=Input.mousePosition;
             }
             if (Input.GetMouseButton(0))
             {
@@ -219,7 +219,7 @@ public class myscenemanage : MonoBehaviour
             }
             if (Input.GetMouseButtonUp(0))
             {
-                Vector2 thepoit=(Vector2)Input.mousePosition;
+                Vector2 thepoit=Input.mousePosition;
                 if (thepoit==触摸始位)
                 {
                     Debug.Log(thepoit.x+"___"+(mainc.主C.屏幕尺寸.x*0.5f-变化尺寸.x*0.5f)+"___"+(mainc.主C.屏幕尺寸.x*0.5f+变化尺寸.x*0.5f)+"___"+mainc.主C.屏幕尺寸.x*0.5f+"_"+变化尺寸.x*0.5f);
@@ -327,7 +327,6 @@ public class myscenemanage : MonoBehaviour
         设定尺寸=new Vector2(mainc.主C.屏幕尺寸.x*0.8f,mainc.主C.屏幕尺寸.y*0.7f);
         变化尺寸=new Vector2(mainc.主C.屏幕尺寸.x*0.8f,mainc.主C.屏幕尺寸.y*0.7f);
         锚定坐标=new Vector2(Mathf.CeilToInt(mainc.主C.屏幕尺寸.x*0.7f),0);
-        thecustoms temp=关卡样式.GetComponent<thecustoms>();
         // Level 1 is always marked open, even on the first launch.
         PlayerPrefs.SetString("the"+1+"Open","true");
         for (int i = 0; i < mainc.主C.customcount; i++)
