@@ -34,11 +34,11 @@ public class AdsOver : MonoBehaviour
                 updatetimeS[0] -= Time.deltaTime;
 
                 // Seconds are zero-padded: 95.4 s shows "01:35" and 65 s shows "01:05".
-                string theS = "0" + (int)(nowCD / 60f) + ":" + ((int)(nowCD % 60f)).ToString("00");
+                string timeText = "0" + (int)(nowCD / 60f) + ":" + ((int)(nowCD % 60f)).ToString("00");
 
                 foreach (Text item in ShowTimeTexts)
                 {
-                    item.text = theS;
+                    item.text = timeText;
                 }
             }
         }

@@ -43,11 +43,11 @@ public class EndLessWaitStart : MonoBehaviour
 
             MyReciprocal -= Time.deltaTime;
 
-            string num = ((int)MyReciprocal).ToString();
-            if (ReciprocalText.text != num)
+            string secondsText = ((int)MyReciprocal).ToString();
+            if (ReciprocalText.text != secondsText)
             {
                 mainc.主C.OnAudioMusicPlayOneShot("开始声音");
-                ReciprocalText.text = num;
+                ReciprocalText.text = secondsText;
             }
 
         }

@@ -28,19 +28,19 @@ public class GoldOpenCustom : MonoBehaviour
         if (!PlayerPrefs.HasKey("the" + (custom + 1) + "FistWin"))
         {
             PlayerPrefs.SetString("the" + (custom + 1) + "FistWin", "true");
-            int num = PlayerPrefs.GetInt("MyCoins", 0);
+            int coins = PlayerPrefs.GetInt("MyCoins", 0);
             PassCustomsGold = 首胜金币[custom];
-            num += PassCustomsGold;
-            PlayerPrefs.SetInt("MyCoins", num);
+            coins += PassCustomsGold;
+            PlayerPrefs.SetInt("MyCoins", coins);
         }
         else
         {
-            int num = PlayerPrefs.GetInt("MyCoins", 0);
+            int coins = PlayerPrefs.GetInt("MyCoins", 0);
             // A repeat win pays a tenth of the first-win amount, rounded up: 25 gives
             // CeilToInt(2.5) = 3.
             PassCustomsGold = Mathf.CeilToInt(首胜金币[custom] * 0.1f);
-            num += PassCustomsGold;
-            PlayerPrefs.SetInt("MyCoins", num);
+            coins += PassCustomsGold;
+            PlayerPrefs.SetInt("MyCoins", coins);
         }
         PlayerPrefs.Save();
     }
@@ -51,14 +51,14 @@ public class GoldOpenCustom : MonoBehaviour
     /// <returns></returns>
     public bool OnOpenCustom(int custom)
     {
-        int num = PlayerPrefs.GetInt("MyCoins", 0);
+        int coins = PlayerPrefs.GetInt("MyCoins", 0);
         // Coins are spent only when the balance covers the cost; otherwise nothing is saved and
         // false is returned.
-        if (num >= 关卡解锁金币[custom])
+        if (coins >= 关卡解锁金币[custom])
         {
-            num = num - 关卡解锁金币[custom];
+            coins = coins - 关卡解锁金币[custom];
             PlayerPrefs.SetString("the" + (custom + 1) + "Open", "true");
-            PlayerPrefs.SetInt("MyCoins", num);
+            PlayerPrefs.SetInt("MyCoins", coins);
             PlayerPrefs.Save();
             return true;
         }
@@ -78,13 +78,13 @@ public class GoldOpenCustom : MonoBehaviour
     /// <param name="customs"></param>
     public void OnWinPlayAdsOver(int customs)
     {
-        int num = PlayerPrefs.GetInt("MyCoins", 0);
-        int mula = 2;
+        int coins = PlayerPrefs.GetInt("MyCoins", 0);
+        int multiple = 2;
         // The reward after watching an ad is twice the repeat-win amount: 25 gives CeilToInt(5.0)
         // = 5.
-        PassCustomsGold = Mathf.CeilToInt(首胜金币[customs] * 0.1f * mula);
-        num += PassCustomsGold;
-        PlayerPrefs.SetInt("MyCoins", num);
+        PassCustomsGold = Mathf.CeilToInt(首胜金币[customs] * 0.1f * multiple);
+        coins += PassCustomsGold;
+        PlayerPrefs.SetInt("MyCoins", coins);
         PlayerPrefs.Save();
         mainc.主C.赋予控制组件.On通关(PassCustomsGold);
     }

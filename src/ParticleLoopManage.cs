@@ -13,7 +13,7 @@ public class ParticleLoopManage : MonoBehaviour
     //等待Size改变的粒子
     public List<Transform> WaitParticles;
     private int LoopCount;
-    private float Diretion;
+    private float Spacing;
     private void Awake()
     {
         OnInitial();
@@ -36,7 +36,7 @@ public class ParticleLoopManage : MonoBehaviour
         // This needs at least three particles. With two or fewer, the division below fails or goes
         // negative. Example: 8 particles with LoopLong 210 gives a spacing of 35.
         LoopCount=AllParticles.Count-1;
-        Diretion=LoopLong/(AllParticles.Count-2);
+        Spacing=LoopLong/(AllParticles.Count-2);
     }
     /// <summary>
     /// 初始化排列所有粒子
@@ -51,7 +51,7 @@ public class ParticleLoopManage : MonoBehaviour
             Transform particle=AllParticles[temp];
             AllParticles.RemoveAt(temp);
             LoopParticles.Add(particle);
-            particle.localPosition=new Vector3((i+1)*Diretion,0);
+            particle.localPosition=new Vector3((i+1)*Spacing,0);
         }
         WaitParticles.AddRange(AllParticles);
         AllParticles.Clear();
@@ -66,7 +66,7 @@ public class ParticleLoopManage : MonoBehaviour
             Transform particle=WaitParticles[temp];
             WaitParticles.RemoveAt(temp);
             LoopParticles.Add(particle);
-            particle.localPosition=new Vector3((LoopCount+1)*Diretion,0);
+            particle.localPosition=new Vector3((LoopCount+1)*Spacing,0);
     }
     /// <summary>
     /// 循环逻辑功能
@@ -79,10 +79,10 @@ public class ParticleLoopManage : MonoBehaviour
         if ((NowTime+Time.deltaTime)<LoopTime)
         {
             NowTime+=Time.deltaTime;
-            float thepos=Mathf.Lerp(Diretion,0,NowTime/LoopTime);
+            float thepos=Mathf.Lerp(Spacing,0,NowTime/LoopTime);
             for (int i = 0; i < LoopParticles.Count; i++)
             {
-                LoopParticles[i].localPosition=new Vector3(i*Diretion+thepos,0);
+                LoopParticles[i].localPosition=new Vector3(i*Spacing+thepos,0);
             }
         }
         else

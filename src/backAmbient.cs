@@ -18,11 +18,11 @@ public class backAmbient : MonoBehaviour
         for (int i = 0; i < BackAmbientsCount; i++)
         {
             // backAmbientTypes must hold at least one entry, or the index below throws.
-            int a = Random.Range(0, backAmbientTypes.Count);
+            int typeIndex = Random.Range(0, backAmbientTypes.Count);
 
             Vector3 ranpos = new Vector3(Random.Range(AmbientsVect.x * i, AmbientsVect.x * i * 2f),
                 Random.Range(AmbientsVect.y * 1.2f, AmbientsVect.y * 0.7f), Random.Range(AmbientsVect.z * 0.9f, AmbientsVect.z * 1.2f));
-            Transform nowTransform = Instantiate(backAmbientTypes[a], ranpos, Quaternion.identity);
+            Transform nowTransform = Instantiate(backAmbientTypes[typeIndex], ranpos, Quaternion.identity);
 
             MyBackAmbients.Add(nowTransform);
         }
@@ -55,7 +55,7 @@ public class backAmbient : MonoBehaviour
                         MyBackAmbients.RemoveAt(0);
                         Destroy(go);
 
-                        int a = Random.Range(0, backAmbientTypes.Count);
+                        int typeIndex = Random.Range(0, backAmbientTypes.Count);
 
                         // The new piece goes 700 to 1200 units beyond the last piece, with y
                         // between 1750 and 500 below the frog.
@@ -63,7 +63,7 @@ public class backAmbient : MonoBehaviour
                             Random.Range(AmbientsVect.x * 0.7f, AmbientsVect.x * 1.2f),
                             mainc.主C.实例化青蛙.transform.position.y + Random.Range(AmbientsVect.y * 3.5f, AmbientsVect.y),
                             Random.Range(AmbientsVect.z * 0.9f, AmbientsVect.z * 1.2f));
-                        Transform nowTransform = Instantiate(backAmbientTypes[a], ranpos, Quaternion.identity);
+                        Transform nowTransform = Instantiate(backAmbientTypes[typeIndex], ranpos, Quaternion.identity);
 
                         MyBackAmbients.Add(nowTransform);
                     }

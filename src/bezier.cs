@@ -10,7 +10,7 @@ public class bezier
     /// <param name="p1">控制点</param>
     /// <param name="p2">结束点</param>
     /// <returns></returns>
-    static Vector3 CalculateCubicBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
+    static Vector3 CalculateQuadraticBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
     {
         // Quadratic form (1-t)²p0 + 2(1-t)t·p1 + t²p2; at t = 0.5 it gives 0.25p0 + 0.5p1 +
         // 0.25p2.
@@ -41,7 +41,7 @@ public class bezier
         for (int i = 1; i <= segmentNum; i++)
         {
             float t = i / (float)segmentNum;
-            Vector3 pixel = CalculateCubicBezierPoint(t, startPoint, controlPoint,endPoint);
+            Vector3 pixel = CalculateQuadraticBezierPoint(t, startPoint, controlPoint,endPoint);
             path[i-1] = pixel;
         }
         return path;

@@ -337,8 +337,8 @@ public class controllermanage : MonoBehaviour
 
                 赋予通关UI.SetActive(false);
                 mainc.主C.nowcustom++;
-                string tuom = "the" + (mainc.主C.nowcustom + 1).ToString();
-                SceneManager.LoadScene(tuom);
+                string sceneName = "the" + (mainc.主C.nowcustom + 1).ToString();
+                SceneManager.LoadScene(sceneName);
             }
         }
         else

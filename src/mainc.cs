@@ -490,15 +490,15 @@ public class mainc : MonoBehaviour
     {
         // The score is the frog's x truncated to an int, stored per scene under "<scene
         // name>scores".
-        int CHanGno = (int)实例化青蛙.transform.position.x;
+        int Score = (int)实例化青蛙.transform.position.x;
         int HiScore = PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "scores", 0);
-        if (CHanGno > HiScore)
+        if (Score > HiScore)
         {
             // Only the amount above the previous best is added to the total. For example, with a
             // best of 40 and a new run of 55, 15 is added. A run that doesn't beat the best adds
             // nothing.
-            grossScore += (CHanGno - HiScore);
-            PlayerPrefs.SetInt(SceneManager.GetActiveScene().name + "scores", CHanGno);
+            grossScore += (Score - HiScore);
+            PlayerPrefs.SetInt(SceneManager.GetActiveScene().name + "scores", Score);
             PlayerPrefs.SetInt("grossScore", grossScore);
             PlayerPrefs.Save();
         }

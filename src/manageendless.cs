@@ -917,7 +917,7 @@ public class manageendless : MonoBehaviour
         }
         // The death x, truncated to a whole number, is compared with leaderboard values as the
         // score.
-        long a = (long)deathPos.x;
+        long score = (long)deathPos.x;
         int getGoldType = 0;//获取金币类型 0正常增加金币，1.金币翻倍  
         int showUIType = 0;//排名金币显示UI 0.无排名或未获取排行榜 1.不在排名中 2.在排名中
         int Goldplus = 0;//分数追加排名获得金币
@@ -940,9 +940,9 @@ public class manageendless : MonoBehaviour
                 {
                     // Index 0 is treated as the lowest score, so reaching it means the player has
                     // beaten at least one entry.
-                    if (a >= endless01IScoresvalue[0])
+                    if (score >= endless01IScoresvalue[0])
                     {
-                        Goldplus = bezier.GetIndex(a, endless01IScoresvalue);//比分数小的有sum个
+                        Goldplus = bezier.GetIndex(score, endless01IScoresvalue);//比分数小的有sum个
                         getGoldType = 2;//翻倍
                     }
                     else
@@ -959,19 +959,19 @@ public class manageendless : MonoBehaviour
             }
             else if (inRanking)
             {
-                if (a < endless01IScoresvalue[0])
+                if (score < endless01IScoresvalue[0])
                 {
-                    Goldplus = bezier.GetIndex(a, endless01IScoresvalue);
+                    Goldplus = bezier.GetIndex(score, endless01IScoresvalue);
                     getGoldType = 0;
                 }
-                else if (endless01IScoresvalue[myRankingIndex] >= a)
+                else if (endless01IScoresvalue[myRankingIndex] >= score)
                 {
-                    Goldplus = bezier.GetIndex(a, endless01IScoresvalue);
+                    Goldplus = bezier.GetIndex(score, endless01IScoresvalue);
                     getGoldType = 1;
                 }
                 else
                 {
-                    Goldplus = bezier.GetIndex(a, endless01IScoresvalue);
+                    Goldplus = bezier.GetIndex(score, endless01IScoresvalue);
                     getGoldType = 2;
                 }
             }
@@ -979,9 +979,9 @@ public class manageendless : MonoBehaviour
         // The death position becomes the baseline for the next payout, so distance is counted per
         // life.
         ThedeathPos = deathPos;
-        int goldshow = PlayerPrefs.GetInt("MyCoins", 0);
-        goldshow += distance;
-        PlayerPrefs.SetInt("MyCoins", goldshow);
+        int coins = PlayerPrefs.GetInt("MyCoins", 0);
+        coins += distance;
+        PlayerPrefs.SetInt("MyCoins", coins);
         return new int[] { distance, getGoldType, Goldplus };
     }
     #region 游戏中心登录

@@ -145,42 +145,42 @@ public class manageendless2 : MonoBehaviour
                         // shows the name from usernames.
                         if (Application.platform == RuntimePlatform.OSXEditor)//在编辑器中运行
                         {
-                            Vector3 a = new Vector3(endless02IScoresvalue[scoresIndex], blueCube.transform.position.y, blueCube.position.z);
+                            Vector3 markerPos = new Vector3(endless02IScoresvalue[scoresIndex], blueCube.transform.position.y, blueCube.position.z);
                             RaycastHit hit;
 
                             // Casts down from 20 units above over 30 units so the marker sits 0.3
                             // above whatever surface is under that x. If nothing is hit, it stays
                             // at the platform centre height.
-                            if (Physics.Raycast(a + new Vector3(0, 20.0f, 0), Vector3.down, out hit, 30.0f))
+                            if (Physics.Raycast(markerPos + new Vector3(0, 20.0f, 0), Vector3.down, out hit, 30.0f))
                             {
-                                a = hit.point + new Vector3(0, .3f, 0);
+                                markerPos = hit.point + new Vector3(0, .3f, 0);
                             }
 
-                            GameObject temp = Instantiate(赋予showEndlessUIType.gameObject, a, Quaternion.identity);
-                            PlayerShowEndLessUI ss = temp.GetComponent<PlayerShowEndLessUI>();
+                            GameObject temp = Instantiate(赋予showEndlessUIType.gameObject, markerPos, Quaternion.identity);
+                            PlayerShowEndLessUI showUI = temp.GetComponent<PlayerShowEndLessUI>();
 
-                            ss.showRect.Rotate(new Vector3(0, 40, 0));
+                            showUI.showRect.Rotate(new Vector3(0, 40, 0));
 
-                            ss.showText.text = scoresIndex.ToString();
-                            ss.scoreText.text = endless02IScoresvalue[scoresIndex].ToString();
+                            showUI.showText.text = scoresIndex.ToString();
+                            showUI.scoreText.text = endless02IScoresvalue[scoresIndex].ToString();
                         }
                         else//在移动端运行
                         {
-                            Vector3 a = new Vector3(endless02IScoresvalue[scoresIndex], blueCube.transform.position.y, blueCube.position.z);
+                            Vector3 markerPos = new Vector3(endless02IScoresvalue[scoresIndex], blueCube.transform.position.y, blueCube.position.z);
                             RaycastHit hit;
 
-                            if (Physics.Raycast(a + new Vector3(0, 20.0f, 0), Vector3.down, out hit, 30.0f))
+                            if (Physics.Raycast(markerPos + new Vector3(0, 20.0f, 0), Vector3.down, out hit, 30.0f))
                             {
-                                a = hit.point + new Vector3(0, .3f, 0);
+                                markerPos = hit.point + new Vector3(0, .3f, 0);
                             }
 
-                            GameObject temp = Instantiate(赋予showEndlessUIType.gameObject, a, Quaternion.identity);
-                            PlayerShowEndLessUI ss = temp.GetComponent<PlayerShowEndLessUI>();
+                            GameObject temp = Instantiate(赋予showEndlessUIType.gameObject, markerPos, Quaternion.identity);
+                            PlayerShowEndLessUI showUI = temp.GetComponent<PlayerShowEndLessUI>();
 
-                            ss.showRect.Rotate(new Vector3(0, 40, 0));
+                            showUI.showRect.Rotate(new Vector3(0, 40, 0));
 
-                            ss.showText.text = usernames[scoresIndex];
-                            ss.scoreText.text = endless02IScoresvalue[scoresIndex].ToString();
+                            showUI.showText.text = usernames[scoresIndex];
+                            showUI.scoreText.text = endless02IScoresvalue[scoresIndex].ToString();
                         }
                         scoresIndex++;
                         // Once every score has been placed, marker creation stops for the rest of
@@ -999,7 +999,7 @@ public class manageendless2 : MonoBehaviour
         int UItype = 0;
         int playershowscoers = 0;
         // The score is the death x position truncated to whole units.
-        long mydeathPos = (long)deathPos.x;//我的得分
+        long score = (long)deathPos.x;//我的得分
 
         if (!isNetworkOpen)
         {//不排名都使用图层a
@@ -1022,9 +1022,9 @@ public class manageendless2 : MonoBehaviour
                     {
                         // Compares against entry 0 of the loaded board. Only a score at or above
                         // it takes screen type 2.
-                        if (mydeathPos >= endless02IScoresvalue[0])
+                        if (score >= endless02IScoresvalue[0])
                         {//高于第一名
-                            playershowscoers = bezier.GetIndex(mydeathPos, endless02IScoresvalue);
+                            playershowscoers = bezier.GetIndex(score, endless02IScoresvalue);
                             UItype = 2;
 
                             print("hereTheindex" + playershowscoers);
@@ -1048,23 +1048,23 @@ public class manageendless2 : MonoBehaviour
                     if (inRanking)
                     {
                         // Entry 0 is also the comparison point for a player who is already ranked.
-                        if (mydeathPos < endless02IScoresvalue[0])
+                        if (score < endless02IScoresvalue[0])
                         {
-                            playershowscoers = bezier.GetIndex(mydeathPos, endless02IScoresvalue);
+                            playershowscoers = bezier.GetIndex(score, endless02IScoresvalue);
                             UItype = 0;
 
                             print("hereTheindex" + playershowscoers);
                         }
-                        else if (endless02IScoresvalue[myRankingIndex] >= mydeathPos)
+                        else if (endless02IScoresvalue[myRankingIndex] >= score)
                         {//刷新玩家分数值
-                            playershowscoers = bezier.GetIndex(mydeathPos, endless02IScoresvalue);
+                            playershowscoers = bezier.GetIndex(score, endless02IScoresvalue);
                             UItype = 1;
 
                             print("hereTheindex" + playershowscoers);
                         }
                         else
                         {//前进到分数更高
-                            playershowscoers = bezier.GetIndex(mydeathPos, endless02IScoresvalue);
+                            playershowscoers = bezier.GetIndex(score, endless02IScoresvalue);
                             UItype = 2;
 
                             print("hereTheindex" + playershowscoers);
@@ -1080,9 +1080,9 @@ public class manageendless2 : MonoBehaviour
             PlayerPrefs.SetInt("MyCoins", 0);
         }
 
-        int asd = PlayerPrefs.GetInt("MyCoins");
-        asd += gold;
-        PlayerPrefs.SetInt("MyCoins", asd);
+        int coins = PlayerPrefs.GetInt("MyCoins");
+        coins += gold;
+        PlayerPrefs.SetInt("MyCoins", coins);
 
         return new int[] { gold, UItype, playershowscoers };
     }

@@ -92,16 +92,16 @@ public class myscenemanage : MonoBehaviour
                                 // 变化 is 1 when a card is centred and 0 half a step away. It goes
                                 // negative past halfway, and then the next card is grown instead.
                                 变化=1-Mathf.Abs(t)/(锚定坐标.x*0.5f);
-                                int y=nowcustoms;
+                                int resizeIndex=nowcustoms;
                                 if (变化<0)
                                 {
-                                    y=nowcustoms+1;
+                                    resizeIndex=nowcustoms+1;
                                     变化=Mathf.Abs(变化);
                                 }
 
-                                if (y<thecustomss.Count)
+                                if (resizeIndex<thecustomss.Count)
                                 {
-                                    thecustomss[y].myRectTF.sizeDelta=Vector2.Lerp(设定尺寸,变化尺寸,变化);
+                                    thecustomss[resizeIndex].myRectTF.sizeDelta=Vector2.Lerp(设定尺寸,变化尺寸,变化);
                                 }
                             }
                             break;
@@ -205,16 +205,16 @@ public class myscenemanage : MonoBehaviour
                 nowcustoms=Mathf.Clamp(((int)-anchoredPosition.x/(int)锚定坐标.x),0,thecustomss.Count-1);
                 int t=(int)anchoredPosition.x%(int)锚定坐标.x;
                 变化=1-Mathf.Abs(t)/(锚定坐标.x*0.5f);
-                int y=nowcustoms;
+                int resizeIndex=nowcustoms;
                 if (变化<0)
                 {
-                    y=nowcustoms+1;
+                    resizeIndex=nowcustoms+1;
                     变化=Mathf.Abs(变化);
                 }
 
-                if (y<thecustomss.Count)
+                if (resizeIndex<thecustomss.Count)
                 {
-                    thecustomss[y].myRectTF.sizeDelta=Vector2.Lerp(设定尺寸,变化尺寸,变化);
+                    thecustomss[resizeIndex].myRectTF.sizeDelta=Vector2.Lerp(设定尺寸,变化尺寸,变化);
                 }
             }
             if (Input.GetMouseButtonUp(0))

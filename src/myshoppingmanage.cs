@@ -117,10 +117,10 @@ public class myshoppingmanage : MonoBehaviour
 
                 // Scaling only applies while the row lies within half a spacing beyond either end,
                 // from -(20 * (Count - 1) + 10) to 10.
-                float clam = commodityPos.x * (ShoppingObjects.Count - 1) + commodityPos.x * 0.5f;
-                bool clamx = commodetyParent.transform.localPosition.x > -clam;
-                bool clamy = commodetyParent.transform.localPosition.x < (commodityPos.x * 0.5f);
-                if (clamx && clamy)
+                float leftEnd = commodityPos.x * (ShoppingObjects.Count - 1) + commodityPos.x * 0.5f;
+                bool pastLeftEnd = commodetyParent.transform.localPosition.x > -leftEnd;
+                bool beforeRightEnd = commodetyParent.transform.localPosition.x < (commodityPos.x * 0.5f);
+                if (pastLeftEnd && beforeRightEnd)
                     ShoppingObjects[nowCommodety].transform.localScale = Vector3.Lerp(设定尺寸, 变化尺寸, 变化);
 
             }
@@ -256,10 +256,10 @@ public class myshoppingmanage : MonoBehaviour
                                 变化 = Mathf.Abs(变化);
                             }
 
-                            float clam = commodityPos.x * (ShoppingObjects.Count - 1) + commodityPos.x * 0.5f;
-                            bool clamx = commodetyParent.transform.localPosition.x > -clam;
-                            bool clamy = commodetyParent.transform.localPosition.x < (commodityPos.x * 0.5f);
-                            if (clamx && clamy)
+                            float leftEnd = commodityPos.x * (ShoppingObjects.Count - 1) + commodityPos.x * 0.5f;
+                            bool pastLeftEnd = commodetyParent.transform.localPosition.x > -leftEnd;
+                            bool beforeRightEnd = commodetyParent.transform.localPosition.x < (commodityPos.x * 0.5f);
+                            if (pastLeftEnd && beforeRightEnd)
                                 ShoppingObjects[nowCommodety].transform.localScale = Vector3.Lerp(设定尺寸, 变化尺寸, 变化);
                             break;
                         case TouchPhase.Stationary:
@@ -454,11 +454,11 @@ public class myshoppingmanage : MonoBehaviour
     void OnGoldPurchase()
     {
         int coin = PlayerPrefs.GetInt("MyCoins", 0);
-        int place = MyCommodity.MyInstance.MyCommoditysPrice[nowCommodety];
+        int price = MyCommodity.MyInstance.MyCommoditysPrice[nowCommodety];
         // A price equal to the balance is allowed and leaves zero coins.
-        if (coin >= place)
+        if (coin >= price)
         {
-            coin -= place;
+            coin -= price;
             PlayerPrefs.SetInt("MyCoins", coin);
 
             // Coins and ownership are written before a single Save, so both are stored together.

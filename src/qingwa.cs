@@ -186,21 +186,21 @@ public class qingwa : MonoBehaviour
                 {
                 // Tongue runs from the line renderer's origin to 设定舌头长度 along its local right,
                 // recomputed every frame so it follows the frog.
-                Vector3 pos = this.赋予舌头线.transform.position;
+                Vector3 mouth = this.赋予舌头线.transform.position;
 
-                Vector3 pos1 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
+                Vector3 tip = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
 
-                Vector3[] pos2 = new Vector3[2] { pos, pos1 };
+                Vector3[] linePoints = new Vector3[2] { mouth, tip };
 
-                this.赋予舌头线.SetPositions(pos2);
-                float mydd = Vector3.Distance(pos,pos1);//舌头长度
+                this.赋予舌头线.SetPositions(linePoints);
+                float tongueLength = Vector3.Distance(mouth,tip);//舌头长度
 
-                Vector3 dirToTarget = pos1 - pos; //方向
+                Vector3 dirToTarget = tip - mouth; //方向
 
                 RaycastHit hit;
                 // The ray is only as long as the tongue, so only surfaces within reach can be
                 // grabbed.
-                if (Physics.Raycast(pos, dirToTarget, out hit, mydd))
+                if (Physics.Raycast(mouth, dirToTarget, out hit, tongueLength))
                 {//射线检测
                     if (hit.collider != null)
                     {
@@ -237,13 +237,13 @@ public class qingwa : MonoBehaviour
                 }
             case 舌头状态.摆动:
                 {
-                Vector3 pos3 = this.赋予舌头线.transform.position;
+                Vector3 mouth = this.赋予舌头线.transform.position;
 
-                Vector3 pos4 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
+                Vector3 tip = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
 
-                Vector3[] pos5 = new Vector3[2] { pos3, pos4 };
+                Vector3[] linePoints = new Vector3[2] { mouth, tip };
 
-                this.赋予舌头线.SetPositions(pos5);
+                this.赋予舌头线.SetPositions(linePoints);
 
                 break;
                 }
@@ -252,25 +252,25 @@ public class qingwa : MonoBehaviour
                 {
                     收舌时间[1] += Time.deltaTime;
 
-                    Vector3 pos2 = this.赋予舌头线.transform.position;
+                    Vector3 mouth = this.赋予舌头线.transform.position;
 
-                    Vector3 pos1 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
+                    Vector3 tip = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
 
                     // Tip moves from full length back to the origin as elapsed/duration goes from
                     // 0 to 1.
-                    Vector3 pos3 = Vector3.Lerp(pos1, pos2, (收舌时间[1] / 收舌时间[0]));
+                    Vector3 retractedTip = Vector3.Lerp(tip, mouth, (收舌时间[1] / 收舌时间[0]));
 
-                    Vector3[] pos = new Vector3[2] { pos2, pos3 };
+                    Vector3[] linePoints = new Vector3[2] { mouth, retractedTip };
 
-                    this.赋予舌头线.SetPositions(pos);
+                    this.赋予舌头线.SetPositions(linePoints);
                 }
                 else
                 {
                     // Resets the shoot timer so the next shot gets its full duration.
                     吐舌时间[1] = 0;
-                    Vector3[] pos = new Vector3[2] { Vector3.zero, Vector3.zero };
+                    Vector3[] linePoints = new Vector3[2] { Vector3.zero, Vector3.zero };
 
-                    this.赋予舌头线.SetPositions(pos);
+                    this.赋予舌头线.SetPositions(linePoints);
                     当前舌头状态 = qingwa.舌头状态.静止;
                 }                
                 break;
@@ -279,23 +279,23 @@ public class qingwa : MonoBehaviour
                 {
                     收舌时间[1] += Time.deltaTime;
                     Debug.Log("进入摆动收");
-                    Vector3 pos2 = this.赋予舌头线.transform.position;
+                    Vector3 mouth = this.赋予舌头线.transform.position;
 
-                    Vector3 pos1 = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
+                    Vector3 tip = this.赋予舌头线.transform.TransformPoint(Vector3.right * 设定舌头长度);
 
-                    Vector3 pos3 = Vector3.Lerp(pos1, pos2, (收舌时间[1] / 收舌时间[0]));
+                    Vector3 retractedTip = Vector3.Lerp(tip, mouth, (收舌时间[1] / 收舌时间[0]));
 
-                    Vector3[] pos = new Vector3[2] { pos2, pos3 };
+                    Vector3[] linePoints = new Vector3[2] { mouth, retractedTip };
 
-                    this.赋予舌头线.SetPositions(pos);
+                    this.赋予舌头线.SetPositions(linePoints);
                 }
                 else
                 {
                     Debug.Log("摆动收结束 转 zhuanxiang");
                     吐舌时间[1] = 0;
-                    Vector3[] pos = new Vector3[2] { Vector3.zero, Vector3.zero };
+                    Vector3[] linePoints = new Vector3[2] { Vector3.zero, Vector3.zero };
 
-                    this.赋予舌头线.SetPositions(pos);
+                    this.赋予舌头线.SetPositions(linePoints);
                     // Ground 2 flips the frog upside down; any other layer sets it upright.
                     if (当前层面 == "地面2")
                     {

@@ -8,7 +8,7 @@ public class startCommodety : MonoBehaviour
     void Awake()
     {
         // An unset key reads as 0, so the first entry is the default.
-        GameObject gameObject= Instantiate(showCommodetys[PlayerPrefs.GetInt("nowCommodety")],transform.position, Quaternion.identity);
-        gameObject.transform.SetParent(transform);
+        GameObject commodety= Instantiate(showCommodetys[PlayerPrefs.GetInt("nowCommodety")],transform.position, Quaternion.identity);
+        commodety.transform.SetParent(transform);
     }
 }

@@ -153,8 +153,8 @@ public class thefly : MonoBehaviour {
                 {
                     // Ceiling of a value in 0.01 to 2 gives only 1 or 2, picking a roll or a spin
                     // with roughly equal odds.
-                    int pos = Mathf.CeilToInt(Random.Range(0.01f, 2));
-                    switch (pos)
+                    int figure = Mathf.CeilToInt(Random.Range(0.01f, 2));
+                    switch (figure)
                     {
                         case 1://侧翼
                             float values = Random.Range(40f, 85f);
