@@ -741,11 +741,11 @@ public class frogcontroller0 : MonoBehaviour
                 }
                 nextmove.x += Time.deltaTime * 0.5f;
 
-                if (transform.eulerAngles != new Vector3(0f, 0f, 0f))
+                if (transform.eulerAngles != Vector3.zero)
                 {
                     // The lerp factor grows with time, so the tilt eases back toward upright. The
                     // last step snaps it to zero once the timer is done.
-                    transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, new Vector3(0f, 0f, 0f), 摆动收时间[0] / 摆动收时间[1]);
+                    transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, Vector3.zero, 摆动收时间[0] / 摆动收时间[1]);
                 }
                 break;
             case 身体状态.摆动收:
@@ -753,9 +753,9 @@ public class frogcontroller0 : MonoBehaviour
                 {
                     摆动收时间[0] += Time.deltaTime;
                 }
-                if (transform.eulerAngles != new Vector3(0f, 0f, 0f))
+                if (transform.eulerAngles != Vector3.zero)
                 {
-                    transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, new Vector3(0f, 0f, 0f), 摆动收时间[0] / 摆动收时间[1]);
+                    transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, Vector3.zero, 摆动收时间[0] / 摆动收时间[1]);
                 }
                 else
                 {

@@ -9,5 +9,5 @@ public class frogdata : MonoBehaviour
     public Vector3 frog控制器中心 = new Vector3(0.03f, -0.09f, 0);
     public float frog控制器半径 = 0.5f;
     public float forgHight = 1;
-    public Vector3 frog模型scale = new Vector3(1, 1, 1);
+    public Vector3 frog模型scale = Vector3.one;
 }
